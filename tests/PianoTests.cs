@@ -1,0 +1,55 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class PianoTests {
+	GameObject camera = new GameObject("Main Camera");
+	PianoTouchScript piano;
+	AudioSource[] sources;
+
+	public PianoTests () {
+		Screen.width = 800;
+		Screen.height = 480;
+		piano = camera.AddComponent<PianoTouchScript>();
+		foreach (var f in typeof(PianoTouchScript).GetFields()) {
+			if (f.FieldType == typeof(AudioClip)) f.SetValue(piano, new AudioClip { name = f.Name });
+			if (f.FieldType == typeof(Texture2D)) f.SetValue(piano, new Texture2D { name = f.Name });
+		}
+		camera.SendMessage("Start");
+		sources = Object.FindObjectsOfType<AudioSource>()[^176..];
+		Frame(EventType.Repaint, 0, 0);
+	}
+
+	void Frame (EventType type, float x, float y, params Touch[] touches) {
+		Input.touches = touches;
+		Event.current = new Event { type = type, mousePosition = new Vector2(x, y) };
+		GUI.drawn.Clear();
+		camera.SendMessage("Update");
+		camera.SendMessage("OnGUI");
+	}
+
+	void Click (float x, float y) {
+		Frame(EventType.MouseDown, x, y);
+		Frame(EventType.MouseUp, x, y);
+	}
+
+	Touch Finger (int id, float x, float y, TouchPhase phase) {
+		return new Touch { fingerId = id, position = new Vector2(x, 480 - y), phase = phase };
+	}
+
+	string Sounding () {
+		return string.Join(" ", sources.Where(a => a.isPlaying && a.volume > 0).Select(a => $"{a.gameObject.name}:{a.pitch:0.###}:{a.volume}:{a.clip.name}"));
+	}
+
+	string[] Drawn () {
+		return GUI.drawn.Select(d => d.texture.name).ToArray();
+	}
+
+	[Fact]
+	public void StartMakesTheSourcesWithInstrument1 () {
+		var names = Enumerable.Range(0, 88).SelectMany(k => new[] {"Sound" + (k > 0 ? k : ""), "Sound" + (k > 0 ? k : "") + "x"});
+		Assert.Equal(names.OrderBy(n => n), sources.Select(a => a.gameObject.name).OrderBy(n => n));
+		Assert.All(sources, a => Assert.Same(piano.Instrument1, a.clip));
+	}
+
+}
