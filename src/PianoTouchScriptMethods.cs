@@ -3,6 +3,9 @@ using UnityEngine;
 
 public partial class PianoTouchScript {
 
+	// Semitones above the octave's A: white keys A B C D E F G, black keys; and the white key each black key follows.
+	private static int[] whiteSteps = {0, 2, 3, 5, 7, 8, 10}, blackSteps = {1, 4, 6, 9, 11}, blackAfter = {0, 2, 3, 5, 6};
+
 	void Start () {
 		for (int k = 0; k < 88; k++) {
 			for (int n = 1; n < 3; n++) {
@@ -19,6 +22,82 @@ public partial class PianoTouchScript {
 		W = Screen.width;
 		keys = vSliderValue;
 	}
+
+	void Update () {
+		if (Input.touchCount == 0) return;
+		int f = 0;
+		for (int t = 0; t < Input.touchCount; t++) {
+			Touch touch = Input.GetTouch(t);
+			fingerID = touch.fingerId;
+			Vector2 p = new Vector2(touch.position.x, Screen.height - touch.position.y);
+			if (touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Moved) Press(p, touch.phase == TouchPhase.Began);
+			if (f < 10 && touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled) Set("fingerPos" + ++f, p);
+		}
+		while (f < 10) Set("fingerPos" + ++f, new Vector2(-1, -1));
+		int[] held = new int[10];
+		for (f = 0; f < 10; f++) held[f] = KeyAt((Vector2)Get("fingerPos" + (f + 1)));
+		ReleaseAllBut(held);
+	}
+
+	void OnGUI () {
+		// The mouse plays only while no finger is down: Unity turns the first touch into mouse events too.
+		EventType e = Event.current.type;
+		if (Input.touchCount == 0 && (e == EventType.MouseDown || e == EventType.MouseDrag)) {
+			mouse = Event.current.mousePosition;
+			Press(mouse, false);
+			ReleaseAllBut(new int[] {KeyAt(mouse)});
+		}
+		if (Input.touchCount == 0 && e == EventType.MouseUp) ReleaseAllBut(new int[0]);
+
+		float w = W / keys;
+		for (int i = 0; i < 52; i++) {
+			float x = w * i - hSliderValue;
+			int n = i % 7;
+			Set("Rect" + i + "Image", new Rect(x, yOffset, w, H));
+			Set("Rect" + i, new Rect(x, yOffset + H / 2, w, H / 2));
+			if (F("RectTop" + i) != null) Set("RectTop" + i, new Rect(n == 1 || n == 4 ? x + w / 2 : x, yOffset, i == 51 ? w : w / 2, H / 2));
+			GUI.DrawTexture((Rect)Get("Rect" + i + "Image"), Held(White(i)) ? WhiteKeyDown : WhiteKey);
+		}
+		for (int j = 0; j < 36; j++) {
+			Set("Rect" + j + "b", new Rect(w * (7 * (j / 5) + blackAfter[j % 5] + 0.5f) - hSliderValue, yOffset, w, H / 2));
+			GUI.DrawTexture((Rect)Get("Rect" + j + "b"), Held(Black(j)) ? BlackKeyDown : BlackKey);
+		}
+	}
+
+	// Strikes key k when again, or when no finger or the mouse holds it yet.
+	void Press (Vector2 p, bool again) {
+		int k = KeyAt(p);
+		if (k >= 0 && (again || !Held(k))) Strike(k);
+	}
+
+	void Strike (int k) {
+		int n = (int)Get("Note" + Num(k));
+		AudioSource a = Source(k, n);
+		a.pitch = Mathf.Pow(2, (k + OctaveOffset + TransposeOffset) / 12f);
+		a.volume = CurrentVol;
+		a.Play();
+		Set("playedSound" + Num(k), true);
+		Set("Note" + Num(k), 3 - n);
+	}
+
+	void ReleaseAllBut (int[] held) {
+		for (int k = 0; k < 88; k++) {
+			if (System.Array.IndexOf(held, k) >= 0) continue;
+			Set("playedSound" + Num(k), false);
+			if (!sustain) Source(k, 1).volume = Source(k, 2).volume = NoteOffVol;
+		}
+	}
+
+	int KeyAt (Vector2 p) {
+		for (int j = 0; j < 36; j++) if (((Rect)Get("Rect" + j + "b")).Contains(p)) return Black(j);
+		for (int i = 0; i < 52; i++) if (((Rect)Get("Rect" + i)).Contains(p) || F("RectTop" + i) != null && ((Rect)Get("RectTop" + i)).Contains(p)) return White(i);
+		return -1;
+	}
+
+	int White (int i) { return 12 * (i / 7) + whiteSteps[i % 7]; }
+	int Black (int j) { return 12 * (j / 5) + blackSteps[j % 5]; }
+	bool Held (int k) { return (bool)Get("playedSound" + Num(k)); }
+	AudioSource Source (int k, int n) { return ((GameObject)Get("Sound" + Num(k) + (n == 1 ? "" : "x"))).GetComponent<AudioSource>(); }
 
 	// The numbered fields are reached by name; the first of each has no number.
 	string Num (int k) { return k == 0 ? "" : "" + k; }

@@ -52,4 +52,30 @@ public class PianoTests {
 		Assert.All(sources, a => Assert.Same(piano.Instrument1, a.clip));
 	}
 
+	[Fact]
+	public void ClicksOnALowerHalfAnUncoveredTopAndABlackKeySoundTheirKeys () {
+		Click(200, 400);
+		Click(150, 100);
+		Click(240, 150);
+		Assert.Equal("Sound2:0.315:0.4:Instrument1 Sound3:0.334:0.4:Instrument1 Sound4:0.354:0.4:Instrument1", Sounding());
+	}
+
+	[Fact]
+	public void AKeyStruckTwiceSoundsThroughBothSources () {
+		Frame(EventType.MouseDown, 200, 400);
+		Assert.Equal(new[] {"WhiteKeyDown"}, Drawn().Where(n => n.EndsWith("Down")));
+		Frame(EventType.MouseUp, 200, 400);
+		Click(200, 400);
+		Assert.Equal("Sound3:0.334:0.4:Instrument1 Sound3x:0.334:0.4:Instrument1", Sounding());
+	}
+
+	[Fact]
+	public void LiftingOneOfTwoFingersWithSustainOffSilencesOnlyItsKey () {
+		piano.sustain = false;
+		Frame(EventType.Repaint, 0, 0, Finger(0, 200, 400, TouchPhase.Began), Finger(1, 280, 400, TouchPhase.Began));
+		Assert.Equal("Sound3:0.334:0.4:Instrument1 Sound5:0.375:0.4:Instrument1", Sounding());
+		Frame(EventType.Repaint, 0, 0, Finger(0, 200, 400, TouchPhase.Moved), Finger(1, 280, 400, TouchPhase.Ended));
+		Assert.Equal("Sound3:0.334:0.4:Instrument1", Sounding());
+	}
+
 }
