@@ -49,6 +49,17 @@ public partial class PianoTouchScript {
 		}
 		if (Input.touchCount == 0 && e == EventType.MouseUp) ReleaseAllBut(new int[0]);
 
+		RectHead = new Rect(0, 0, W, yOffset);
+		GUI.DrawTexture(RectHead, Header);
+		Rect r = new Rect(0, 0, yOffset, yOffset);
+		if (GUI.Button(r, "", new GUIStyle())) sustain = !sustain;
+		GUI.DrawTexture(r, sustain ? SustainButton_1 : SustainButton_2);
+		for (int n = 1; n < 4; n++) if (GUI.Button(new Rect(yOffset * n, 0, yOffset, yOffset), "", new GUIStyle())) Choose(n);
+		for (int n = 1; n < 4; n++) GUI.DrawTexture(new Rect(yOffset * n, 0, yOffset, yOffset), (Texture2D)Get("Inst" + n + "Button_" + ((bool)Get("inst" + n) ? 1 : 2)));
+		hSliderValue = GUI.HorizontalSlider(new Rect(yOffset * 4, 0, W - yOffset * 6, yOffset), hSliderValue, 0, W * 52 / keys - W, GUI.skin.horizontalSlider, style);
+		vSliderValue = GUI.VerticalSlider(new Rect(W - yOffset, 0, yOffset / 2, yOffset), vSliderValue, 5, 52, GUI.skin.verticalSlider, style);
+		keys = vSliderValue;
+
 		float w = W / keys;
 		for (int i = 0; i < 52; i++) {
 			float x = w * i - hSliderValue;
@@ -62,6 +73,13 @@ public partial class PianoTouchScript {
 			Set("Rect" + j + "b", new Rect(w * (7 * (j / 5) + blackAfter[j % 5] + 0.5f) - hSliderValue, yOffset, w, H / 2));
 			GUI.DrawTexture((Rect)Get("Rect" + j + "b"), Held(Black(j)) ? BlackKeyDown : BlackKey);
 		}
+	}
+
+	void Choose (int n) {
+		for (int m = 1; m < 4; m++) Set("inst" + m, m == n);
+		OctaveOffset = (int)Get("Inst" + n + "Offset");
+		CurrentVol = (float)Get("Vol" + n);
+		for (int k = 0; k < 88; k++) Source(k, 1).clip = Source(k, 2).clip = (AudioClip)Get("Instrument" + n);
 	}
 
 	// Strikes key k when again, or when no finger or the mouse holds it yet.

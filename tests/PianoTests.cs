@@ -78,4 +78,32 @@ public class PianoTests {
 		Assert.Equal("Sound3:0.334:0.4:Instrument1", Sounding());
 	}
 
+	[Fact]
+	public void TheSustainButtonTurnsSustainOffAndOn () {
+		Click(48, 48);
+		Click(200, 400);
+		Assert.Equal("", Sounding());
+		Assert.Contains("SustainButton_2", Drawn());
+		Click(48, 48);
+		Click(200, 400);
+		Assert.Equal("Sound3x:0.334:0.4:Instrument1", Sounding());
+	}
+
+	[Fact]
+	public void Instrument2SoundsWithItsClipOffsetAndVolume () {
+		Click(240, 48);
+		Assert.Equal("", Sounding());
+		Click(200, 400);
+		Assert.Equal("Sound3:0.595:0.5:Instrument2", Sounding());
+		Assert.Equal(new[] {"Inst1Button_2", "Inst2Button_1", "Inst3Button_2"}, Drawn().Where(n => n.StartsWith("Inst")));
+	}
+
+	[Fact]
+	public void TheSlidersScrollAndWidenTheKeys () {
+		Click(412, 48);
+		Click(200, 400);
+		Assert.StartsWith("Sound12:", Sounding());
+		Click(728, 48);
+		Assert.Equal(800 / 28.5f, GUI.drawn.First(d => d.texture == piano.WhiteKey).rect.width);
+	}
 }
