@@ -9,7 +9,7 @@ public partial class PianoTouchScript {
 	void Start () {
 		for (int k = 0; k < 88; k++) {
 			for (int n = 1; n < 3; n++) {
-				GameObject g = new GameObject("Sound" + Num(k) + (n == 1 ? "" : "x"));
+				GameObject g = new GameObject(SoundName(k, n));
 				g.AddComponent<AudioSource>().clip = Instrument1;
 				Set(g.name, g);
 			}
@@ -115,10 +115,11 @@ public partial class PianoTouchScript {
 	int White (int i) { return 12 * (i / 7) + whiteSteps[i % 7]; }
 	int Black (int j) { return 12 * (j / 5) + blackSteps[j % 5]; }
 	bool Held (int k) { return (bool)Get("playedSound" + Num(k)); }
-	AudioSource Source (int k, int n) { return ((GameObject)Get("Sound" + Num(k) + (n == 1 ? "" : "x"))).GetComponent<AudioSource>(); }
+	AudioSource Source (int k, int n) { return ((GameObject)Get(SoundName(k, n))).GetComponent<AudioSource>(); }
 
 	// The numbered fields are reached by name; the first of each has no number.
 	string Num (int k) { return k == 0 ? "" : "" + k; }
+	string SoundName (int k, int n) { return "Sound" + Num(k) + (n == 1 ? "" : "x"); }
 	FieldInfo F (string name) { return typeof(PianoTouchScript).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic); }
 	object Get (string name) { return F(name).GetValue(this); }
 	void Set (string name, object value) { F(name).SetValue(this, value); }
