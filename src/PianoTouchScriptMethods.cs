@@ -44,8 +44,7 @@ public partial class PianoTouchScript {
 		EventType e = Event.current.type;
 		if (Input.touchCount == 0 && (e == EventType.MouseDown || e == EventType.MouseDrag)) {
 			mouse = Event.current.mousePosition;
-			Press(mouse, false);
-			ReleaseAllBut(new int[] {KeyAt(mouse)});
+			ReleaseAllBut(new int[] {Press(mouse, false)});
 		}
 		if (Input.touchCount == 0 && e == EventType.MouseUp) ReleaseAllBut(new int[0]);
 
@@ -82,10 +81,11 @@ public partial class PianoTouchScript {
 		for (int k = 0; k < 88; k++) Source(k, 1).clip = Source(k, 2).clip = (AudioClip)Get("Instrument" + n);
 	}
 
-	// Strikes key k when again, or when no finger or the mouse holds it yet.
-	void Press (Vector2 p, bool again) {
+	// Strikes the key under p when again, or when no finger or the mouse holds it yet; gives that key, or -1.
+	int Press (Vector2 p, bool again) {
 		int k = KeyAt(p);
 		if (k >= 0 && (again || !Held(k))) Strike(k);
+		return k;
 	}
 
 	void Strike (int k) {
