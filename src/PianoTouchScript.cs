@@ -62,7 +62,7 @@ public partial class PianoTouchScript : MonoBehaviour {
 	private bool playedSound=false;
 
 
-	//texurea al around
+	//textures all around
 	public Texture2D Header, WhiteKey, WhiteKeyDown, BlackKey, BlackKeyDown, SustainButton_1, SustainButton_2, Inst1Button_1, Inst1Button_2,Inst2Button_1, Inst2Button_2,Inst3Button_1, Inst3Button_2;
 	public GUIStyle style;
 
