@@ -65,7 +65,7 @@ public partial class PianoTouchScript {
 			int n = i % 7;
 			Set("Rect" + i + "Image", new Rect(x, yOffset, w, H));
 			Set("Rect" + i, new Rect(x, yOffset + H / 2, w, H / 2));
-			if (F("RectTop" + i) != null) Set("RectTop" + i, new Rect(n == 1 || n == 4 ? x + w / 2 : x, yOffset, i == 51 ? w : w / 2, H / 2));
+			if (Field("RectTop" + i) != null) Set("RectTop" + i, new Rect(n == 1 || n == 4 ? x + w / 2 : x, yOffset, i == 51 ? w : w / 2, H / 2));
 			GUI.DrawTexture((Rect)Get("Rect" + i + "Image"), Held(White(i)) ? WhiteKeyDown : WhiteKey);
 		}
 		for (int j = 0; j < 36; j++) {
@@ -108,7 +108,7 @@ public partial class PianoTouchScript {
 
 	int KeyAt (Vector2 p) {
 		for (int j = 0; j < 36; j++) if (((Rect)Get("Rect" + j + "b")).Contains(p)) return Black(j);
-		for (int i = 0; i < 52; i++) if (((Rect)Get("Rect" + i)).Contains(p) || F("RectTop" + i) != null && ((Rect)Get("RectTop" + i)).Contains(p)) return White(i);
+		for (int i = 0; i < 52; i++) if (((Rect)Get("Rect" + i)).Contains(p) || Field("RectTop" + i) != null && ((Rect)Get("RectTop" + i)).Contains(p)) return White(i);
 		return -1;
 	}
 
@@ -120,7 +120,7 @@ public partial class PianoTouchScript {
 	// The numbered fields are reached by name; the first of each has no number.
 	string Num (int k) { return k == 0 ? "" : "" + k; }
 	string SoundName (int k, int n) { return "Sound" + Num(k) + (n == 1 ? "" : "x"); }
-	FieldInfo F (string name) { return typeof(PianoTouchScript).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic); }
-	object Get (string name) { return F(name).GetValue(this); }
-	void Set (string name, object value) { F(name).SetValue(this, value); }
+	FieldInfo Field (string name) { return typeof(PianoTouchScript).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic); }
+	object Get (string name) { return Field(name).GetValue(this); }
+	void Set (string name, object value) { Field(name).SetValue(this, value); }
 }
