@@ -26,7 +26,7 @@ while ((line = Console.ReadLine()) != null) {
 		// touch is a frame with no mouse event (Repaint).
 		type = (EventType)Array.IndexOf(new[] {"down", "up", "drag", "touch"}, words[0]);
 		if (type < 0 || type < EventType.Repaint && points.Count == 0) throw new FormatException();
-	} catch (Exception) {
+	} catch {
 		Console.WriteLine("cannot read: " + line);
 		continue;
 	}

@@ -34,7 +34,7 @@ public class PianoTests {
 	}
 
 	Touch Finger (int id, float x, float y, TouchPhase phase) {
-		return new Touch { fingerId = id, position = new Vector2(x, 480 - y), phase = phase };
+		return new Touch { fingerId = id, position = new Vector2(x, Screen.height - y), phase = phase };
 	}
 
 	string Sounding () {
@@ -104,6 +104,6 @@ public class PianoTests {
 		Click(200, 400);
 		Assert.StartsWith("Sound12:", Sounding());
 		Click(728, 48);
-		Assert.Equal(800 / 28.5f, GUI.drawn.First(d => d.texture == piano.WhiteKey).rect.width);
+		Assert.Equal(Screen.width / 28.5f, GUI.drawn.First(d => d.texture == piano.WhiteKey).rect.width);
 	}
 }
